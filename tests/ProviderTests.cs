@@ -38,22 +38,23 @@ namespace Melvefen.Cliptrans.Tests
 		[MemberData(nameof(ProviderTypes))]
 		public void InitializeDefaultsAndChecksTheConfig(Type type)
 		{
+			Func<CliptransProvider> create = () => (CliptransProvider)Activator.CreateInstance(type);
 			NameValueCollection config = new NameValueCollection();
 			config.Add("url", "http://127.0.0.1:8392/x");
-			CliptransProvider provider = (CliptransProvider)Activator.CreateInstance(type);
+			CliptransProvider provider = create();
 			provider.Initialize(null, config);
 			Assert.Equal(type.Name, provider.Name);
 			Assert.False(string.IsNullOrEmpty(provider.Description));
 			Assert.Equal("http://127.0.0.1:8392/x", provider.Url);
 			Assert.Contains(" to ", provider.LanguageOptions[0].DisplayName);
 
-			Assert.Throws<ArgumentNullException>(() => ((CliptransProvider)Activator.CreateInstance(type)).Initialize("p", null));
-			Assert.Throws<ArgumentNullException>(() => ((CliptransProvider)Activator.CreateInstance(type)).Initialize("p", new NameValueCollection()));
+			Assert.Throws<ArgumentNullException>(() => create().Initialize("p", null));
+			Assert.Throws<ArgumentNullException>(() => create().Initialize("p", new NameValueCollection()));
 
 			config = new NameValueCollection();
 			config.Add("url", "http://127.0.0.1:8392/x");
 			config.Add("colour", "blue");
-			ProviderException e = Assert.Throws<ProviderException>(() => ((CliptransProvider)Activator.CreateInstance(type)).Initialize("p", config));
+			ProviderException e = Assert.Throws<ProviderException>(() => create().Initialize("p", config));
 			Assert.Contains("'colour'", e.Message);
 		}
 
