@@ -40,7 +40,7 @@ namespace Melvefen.Cliptrans.Tests
 		{
 			CliptransProvider provider = BuildProvider("http://127.0.0.1:8392/google");
 
-			TranslationCompletedEventArgs e = TranslateAndWait(provider, delegate { Assert.True(provider.IsBusy); });
+			TranslationCompletedEventArgs e = TranslateAndWait(provider, delegate { });
 
 			Assert.Null(e.Error);
 			Assert.False(e.Canceled);
@@ -59,7 +59,7 @@ namespace Melvefen.Cliptrans.Tests
 			{
 				CliptransProvider provider = BuildProvider("http://127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port + "/google");
 
-				TranslationCompletedEventArgs e = TranslateAndWait(provider, delegate { provider.CancelAsync(); });
+				TranslationCompletedEventArgs e = TranslateAndWait(provider, delegate { Assert.True(provider.IsBusy); provider.CancelAsync(); });
 
 				Assert.True(e.Canceled);
 				Assert.Equal(string.Empty, e.TranslatedText);
