@@ -27,6 +27,14 @@ namespace Melvefen.Cliptrans.Tests
 			Assert.Equal("[" + postedPair + "] " + Text, provider.Translate(option, Text));
 		}
 
+		[Fact]
+		public void WorldLingoKeepsAMultiLineTranslation()
+		{
+			CliptransProvider provider = CliptransManager.Providers["WorldLingoCliptransProvider"];
+
+			Assert.Equal("[EN|de] Grüße\naus Köln", provider.Translate("EN#de", "Grüße\naus Köln"));
+		}
+
 		public static readonly TheoryData<Type> ProviderTypes = new TheoryData<Type>
 		{
 			typeof(GoogleCliptransProvider), typeof(SdlCliptransProvider), typeof(BabelfishCliptransProvider),

@@ -305,8 +305,8 @@ namespace Melvefen.Cliptrans
         {
             string translatedText = String.Empty;
 
-            Regex reHTMLWithText = new Regex("<textarea name=\"wl_result\" rows=\"7\" wrap=\"VIRTUAL\" cols=\"25\" onKeyDown='wl_text=\"\"; wl_text.focus\\(\\); return true;'\">(?<1>.*)</textarea>",
-                RegexOptions.IgnoreCase | RegexOptions.Compiled);
+            Regex reHTMLWithText = new Regex("<textarea name=\"wl_result\" rows=\"7\" wrap=\"VIRTUAL\" cols=\"25\" onKeyDown='wl_text=\"\"; wl_text.focus\\(\\); return true;'\">(?<1>.*?)</textarea>",
+                RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.Singleline);
 
             Match m = reHTMLWithText.Match(html);
             if (m.Success)
