@@ -88,10 +88,10 @@ namespace Melvefen.Cliptrans
 
             Regex regDiv = new Regex(@"<div style=padding:10px;>(?<1>[^<]*)</div></td>",
                     RegexOptions.Compiled | RegexOptions.IgnoreCase);
-            Match match1 = regDiv.Match(html);
-            if (match1.Success)
+            Match match = regDiv.Match(html);
+            if (match.Success)
             {
-                translatedText = match1.Groups[1].Value;
+                translatedText = match.Groups[1].Value;
             }
 
             return translatedText;

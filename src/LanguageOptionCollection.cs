@@ -54,7 +54,7 @@ namespace Melvefen.Cliptrans
 				LanguageOption instance = null;
                 for (int i = 0; i < List.Count; i++)
                 {
-					LanguageOption loption = ((LanguageOption)List[i]);
+					LanguageOption loption = (LanguageOption)List[i];
 					if (optionCode == loption.OptionCode)
                     {
 						instance = loption;

@@ -131,8 +131,7 @@ namespace Melvefen.Cliptrans {
 		/// <param name="html"></param>
 		/// <returns></returns>
 		protected override string ExtractTranslatedText(string html) {
-			string translatedText = html;
-			return translatedText;
+			return html;
 		}
 	}
 }

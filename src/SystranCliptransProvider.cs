@@ -106,10 +106,10 @@ namespace Melvefen.Cliptrans
 
                 Regex regTextArea = new Regex(@"<textarea\s*name=""translation""\s*[^>]*>(?<1>[^<>]*)</textarea>",
                     RegexOptions.Compiled | RegexOptions.IgnoreCase);
-                Match match1= regTextArea.Match(html);
-                if (match1.Success)
+                Match match = regTextArea.Match(html);
+                if (match.Success)
                 {
-                    translatedText = match1.Groups[1].Value;
+                    translatedText = match.Groups[1].Value;
                 }
 
             return translatedText;

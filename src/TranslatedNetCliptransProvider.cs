@@ -302,7 +302,7 @@ namespace Melvefen.Cliptrans
             nvc.Add("u", "");
             nvc.Add("NumFrame", "1");
 
-            nvc.Add("text", (textToTranslate));
+            nvc.Add("text", textToTranslate);
             nvc.Add("s", fromLang);
             nvc.Add("t", toLang);
             nvc.Add("dictionary", "general");

@@ -15,7 +15,7 @@ namespace Melvefen.Cliptrans
     /// </summary>
     public class WorldLingoCliptransProvider : CliptransProvider
     {
-        #region Intialization
+        #region Initialization
 
         public override void Initialize(string name, NameValueCollection config)
         {
